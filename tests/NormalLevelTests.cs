@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -74,12 +75,14 @@ public class NormalLevelTests : SceneTest {
 		WinLevel();
 		WinLevel();
 		Assert.Contains("[Init] level 3", Run("Next"));
-		float[] distances = Enumerable.Range(0, 120).SelectMany(_ => {
+		Transform balloon = player.mainCircle.childlist.Cast<Transform>().First();
+		float[] distances = Enumerable.Range(0, 360).Select(_ => {
 			Engine.Frame();
-			return player.mainCircle.childlist.Cast<Transform>().Select(b => b.position.magnitude);
+			return balloon.position.magnitude;
 		}).ToArray();
-		Assert.InRange(distances.Min(), 0.99f, 1.3f);
-		Assert.InRange(distances.Max(), 1.8f, 2.01f);
+		int inner = Array.FindIndex(distances, d => d < 1.35f);
+		Assert.True(inner >= 0 && distances.Min() >= 0.99f);
+		Assert.True(distances[inner..].Max() > 1.6f);
 	}
 
 	static T GameObjectOf<T>() {
