@@ -114,10 +114,11 @@ public class Player {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		Action click = null;
 		if (words.Length == 1 && words[0] == "tap") {
+			// Runs until no bullet is in flight, then one more frame, which shows the hit.
 			Input.Touch();
-			Engine.Frame();
-			for (int frame = 0; frame < 600 && Engine.FindAll<bullet>().Count > 0; frame++)
+			for (int frame = 0; frame == 0 || frame < 600 && Engine.FindAll<bullet>().Count > 0; frame++)
 				Engine.Frame();
+			Engine.Frame();
 		} else if (words.Length == 2 && words[0] == "wait"
 				&& double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds) && seconds >= 0) {
 			for (int frame = 0; frame < Math.Round(seconds * 60); frame++)

@@ -7,8 +7,7 @@ public class EndlessTests : SceneTest {
 	[Fact]
 	public void HitsCountAndRecolourUntilTheRoundEndsWithTheSavedHighScore() {
 		Assert.Matches(@"\[Init\] level 1 wind 0 score 0 timer 100% \| balloons( \d+){8} \|", Run("Endless"));
-		Assert.Matches(@"score 1 timer \d+% \| balloons( \d+){8} \|", Shoot(true));
-		Assert.Contains("timer 100%", Run("wait 0.02"));
+		Assert.Matches(@"score 1 timer 100% \| balloons( \d+){8} \|", Shoot(true));
 		MeshRenderer hit = Engine.FindAll<MeshRenderer>().Single(r => r.GetComponent<ChildCircle>() != null && !r.material.color.Equals(Color.white));
 		Color colour = hit.material.color;
 		Assert.Equal(colour, hit.GetComponent<LineRenderer>().material.color);

@@ -10,8 +10,7 @@ public class NormalLevelTests : SceneTest {
 		Assert.Contains("[Init] level 1 wind 0 score 3 timer 100% | balloons", Run("Next"));
 		Run("wait 2");
 		string hit = Shoot(true);
-		Assert.Contains("sound: fire\nsound: balloon_explosion\n[Init] level 1 wind 0 score 2", hit);
-		Assert.Contains("score 2 timer 100%", Run("wait 0.02"));
+		Assert.Contains("sound: fire\nsound: balloon_explosion\n[Init] level 1 wind 0 score 2 timer 100%", hit);
 		Color light = player.mainCircle.transform.FindChild("light").GetComponent<SpriteRenderer>().material.color;
 		Assert.Contains(new Color(light.r, light.g, light.b), GameObjectOf<GameBalance>().m_clor);
 		Assert.Equal(0.8f, light.a);
