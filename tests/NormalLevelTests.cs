@@ -8,7 +8,6 @@ public class NormalLevelTests : SceneTest {
 	[Fact]
 	public void PoppingEveryBalloonWinsTheLevel() {
 		Assert.Contains("[Init] level 1 wind 0 score 3 timer 100% | balloons", Run("Next"));
-		Run("wait 2");
 		string hit = Shoot(true);
 		Assert.Contains("sound: fire\nsound: balloon_explosion\n[Init] level 1 wind 0 score 2 timer 100%", hit);
 		Color light = player.mainCircle.transform.FindChild("light").GetComponent<SpriteRenderer>().material.color;
