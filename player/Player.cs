@@ -112,7 +112,6 @@ public class Player {
 
 	public void Command(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		Action click = null;
 		if (words.Length == 1 && words[0] == "tap") {
 			// Runs until no bullet is in flight, then one more frame, which shows the hit.
 			Input.Touch();
@@ -126,7 +125,7 @@ public class Player {
 		} else if (words.Length == 1 && words[0] == "back") {
 			Input.Press(KeyCode.Escape);
 			Engine.Frame();
-		} else if (words.Length == 1 && m_buttons.TryGetValue(words[0], out click)) {
+		} else if (words.Length == 1 && m_buttons.TryGetValue(words[0], out Action click)) {
 			click();
 			Engine.Frame();
 		} else

@@ -246,8 +246,8 @@ namespace UnityEngine {
 					if (Vector3.Distance(a.transform.position, b.transform.position) >= a.radius + b.radius)
 						touching.Remove((a, b));
 					else if (touching.Add((a, b))) {
-						a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(m => m.Send("OnTriggerEnter", b));
-						b.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(m => m.Send("OnTriggerEnter", a));
+						Trigger(a, b);
+						Trigger(b, a);
 					}
 				}
 			}
@@ -259,6 +259,11 @@ namespace UnityEngine {
 			destroying.ForEach(o => o.Kill());
 			destroying.Clear();
 			Input.Release();
+		}
+
+		// OnTriggerEnter to every behaviour on the collider's object.
+		static void Trigger(SphereCollider self, SphereCollider other) {
+			self.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(m => m.Send("OnTriggerEnter", other));
 		}
 	}
 }
