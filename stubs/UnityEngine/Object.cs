@@ -28,10 +28,13 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Takes effect at the end of the frame.
+		/// Takes effect at the end of the frame; an asset such as a texture is freed at once.
 		/// </summary>
 		public static void Destroy(Object obj) {
-			Engine.destroying.Add((GameObject)obj);
+			if (obj is GameObject gameObject)
+				Engine.destroying.Add(gameObject);
+			else
+				obj.destroyed = true;
 		}
 
 		// As in Unity, a destroyed object compares equal to null.
