@@ -34,7 +34,7 @@ public class gun : MonoBehaviour {
 
 	void shoot() {
 		// Each shot spawns at center with no rotation.
-		Transform b = (Transform)Instantiate (bullet, center.position, Quaternion.identity);
+		Instantiate (bullet, center.position, Quaternion.identity);
 		anim.SetTrigger ("Fire");
 
 		AudioManager.PlaySFX (sound_fire);
