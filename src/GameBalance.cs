@@ -160,7 +160,7 @@ public class GameBalance : MonoBehaviour
         }
     }
     public static int WindSpeed(){
-        return (int)m_wind;
+        return m_wind;
     }
     public static Color GetColor()
     {

@@ -113,7 +113,7 @@ public class MainCircle : MonoBehaviour {
 
 		int m = Random.Range (0, 100);
 		// Half the time all targets share one speed; otherwise each draws its own.
-		bool sync = m < 50 ? true : false;
+		bool sync = m < 50;
 
 		foreach (Transform c in childlist) {
 			

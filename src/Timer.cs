@@ -42,9 +42,9 @@ public class Timer : MonoBehaviour {
 		}
 
 		if (MainCircle.s_playmode == Game.PlayMode.Endless) {
-			m_progress.x = m_time / (float)(TIME_ENDLESS);
+			m_progress.x = m_time / TIME_ENDLESS;
 		} else {
-			m_progress.x = m_time / (float)(TIME_NORMAL);
+			m_progress.x = m_time / TIME_NORMAL;
 		}
 
 		m_full.localScale = m_progress;
