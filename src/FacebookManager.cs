@@ -117,7 +117,6 @@ public class FacebookManager : MonoBehaviour {
 		}
 		else
 		{
-			FacebookDelegate xcb = Callback;
 			FB.AppRequest(
 				"Come play this great game!",
 				null,
@@ -126,7 +125,7 @@ public class FacebookManager : MonoBehaviour {
 				null,
 				String.Empty,
 				String.Empty,
-				xcb
+				Callback
 				);
 		}
 	}

@@ -64,8 +64,7 @@ public class GameCenter : MonoBehaviour {
 		requestStatus = RequestStatus.Waiting;
 		
 		
-		// ReportScore takes a long, so the int score is widened here.
-		Social.ReportScore(  System.Convert.ToInt64(score), Leaderboard , (bool success) => {
+		Social.ReportScore(  score, Leaderboard , (bool success) => {
 			requestStatus = (success) ? RequestStatus.Success : RequestStatus.Fail;
 		} );
 	}
